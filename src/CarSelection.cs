@@ -216,6 +216,8 @@ public class CarSelection : MonoBehaviour
     public void OnSelect()
     {
         Debug.Log("Free mode On Select: " + PlayerPrefs.GetInt("FreeMode"));
+        // UIManager and Arrow read the chosen car as "CarID" in career play.
+        PlayerPrefs.SetInt("CarID", carID);
         // A missing FreeMode key counts as career and leads to level selection.
         if (PlayerPrefs.GetInt("FreeMode", 0) == 1)
         {

@@ -76,9 +76,9 @@ public class GameOver : MonoBehaviour {
         Debug.Log(PlayerPrefs.GetString("GameOver"));
         if (PlayerPrefs.GetString("GameOver").Contains("LevelComplete"))
         {
-            // The level is unlocked only when the finished level is the highest unlocked one.
-            // Replaying an older level leaves UnlockedLevel unchanged.
-            if (PlayerPrefs.GetInt("LevelID") == PlayerPrefs.GetInt("UnlockedLevel"))
+            // The level is unlocked only when the finished level is the highest unlocked one, and
+            // never past the last level. Replaying an older level leaves UnlockedLevel unchanged.
+            if (PlayerPrefs.GetInt("LevelID") == PlayerPrefs.GetInt("UnlockedLevel") && PlayerPrefs.GetInt("UnlockedLevel") < GameConfigurations.TotalLevels)
             {
                 PlayerPrefs.SetInt("UnlockedLevel", PlayerPrefs.GetInt("UnlockedLevel") + 1);
             }

@@ -72,13 +72,13 @@ public class VehicleSelection : MonoBehaviour
         audiosource.PlayOneShot(clickSound);
 		// The chosen index is saved for the next scene to read back as the vehicle skin.
 		PlayerPrefs.SetInt("VehicleTexture", index);
-		Application.LoadLevel("LevelSelectionScene");
+		Application.LoadLevel("LevelSelection");
 	}
 
 	public void backtBtnClick()
 	{
 		audiosource.PlayOneShot(clickSound);
         isBackButtonPressed = true;
-        Application.LoadLevel("MainMenuScene");
+        Application.LoadLevel("MainMenu");
 	}
 }
