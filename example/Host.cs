@@ -16,7 +16,10 @@ public static class Host
         Start();
         string line;
         while (!Application.quit && (line = Console.ReadLine()) != null)
-            Run(line);
+        {
+            try { Run(line); }
+            catch (Exception e) { Console.Error.WriteLine(e.Message); }
+        }
         PlayerPrefs.Save();
     }
 

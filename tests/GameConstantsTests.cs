@@ -16,4 +16,21 @@ public class GameConstantsTests : GameTest
         PlayerPrefs.SetInt("unlocked", 1);
         Assert.True(GameConstants.isRestoreButtonDisabled());
     }
+
+    [Fact]
+    public void ResetClearsThePerRunFlags()
+    {
+        GameConstants.isGameOver = GameConstants.isCrashed = GameConstants.isGamePaused = GameConstants.isMissionFailed = true;
+        GameConstants.totalCoins = 5;
+        GameConstants.Reset();
+        Assert.False(GameConstants.isGameOver || GameConstants.isCrashed || GameConstants.isGamePaused || GameConstants.isMissionFailed);
+        Assert.Equal(0, GameConstants.totalCoins);
+    }
+
+    [Fact]
+    public void TheLevelLabelShowsTheBuildIndexPlusOne()
+    {
+        PlayCareer();
+        Assert.Equal("4", Text("LevelNumber"));
+    }
 }

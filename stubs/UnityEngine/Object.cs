@@ -156,7 +156,6 @@ namespace UnityEngine
         public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
     }
 
     public class Behaviour : Component
@@ -170,10 +169,8 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) { Player.Schedule(this, methodName, time, 0); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Player.Schedule(this, methodName, time, repeatRate); }
         public void CancelInvoke(string methodName) { Player.Cancel(this, methodName); }
-        public Coroutine StartCoroutine(IEnumerator routine) { return Player.StartRoutine(this, routine); }
+        public void StartCoroutine(IEnumerator routine) { Player.StartRoutine(this, routine); }
     }
-
-    public class Coroutine { }
 
     public class WaitForSeconds
     {

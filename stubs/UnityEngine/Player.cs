@@ -134,12 +134,11 @@ namespace UnityEngine
             timers.RemoveAll(t => t.owner == owner && t.method == method);
         }
 
-        internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine)
+        internal static void StartRoutine(MonoBehaviour owner, IEnumerator routine)
         {
             var t = new Timer { owner = owner, routine = routine };
             timers.Add(t);
             Step(t);
-            return new Coroutine();
         }
 
         static void Step(Timer t)
