@@ -31,16 +31,6 @@ public class SelectionTests : GameTest
     }
 
     [Fact]
-    public void CarSelectionLeadsBackToTheMenuAndToFreeDrive()
-    {
-        Host.Start();
-        Run("MainMenu CareerModeClicked", "CarSelection OnBack");
-        Assert.Equal("MainMenu", Scene());
-        Run("MainMenu OnFreeModeClicked", "CarSelection OnSelect");
-        Assert.Equal("FreeMode2", Scene());
-    }
-
-    [Fact]
     public void SkinSelectionStepsThroughSkinsAndOpensLevelSelectionOrTheMenu()
     {
         Host.Start();

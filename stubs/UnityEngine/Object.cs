@@ -18,6 +18,8 @@ namespace UnityEngine
         public static bool operator ==(Object a, Object b) { return ReferenceEquals(Alive(a), Alive(b)); }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public static implicit operator bool(Object o) { return Alive(o) != null; }
+        public override bool Equals(object other) { return base.Equals(other); }
+        public override int GetHashCode() { return base.GetHashCode(); }
 
         public static Object Instantiate(Object original)
         {
