@@ -54,7 +54,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            if (obj is Component c) obj = c.gameObject;
             if (obj is GameObject go)
             {
                 foreach (var child in go.transform.children.ToList()) Destroy(child.gameObject);
@@ -67,7 +66,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            var go = target is Component c ? c.gameObject : (GameObject)target;
+            var go = (GameObject)target;
             while (go.transform.parent) go = go.transform.parent.gameObject;
             go.kept = true;
         }
