@@ -42,6 +42,9 @@ public static class Host
             case "show":
                 Show(words[1]);
                 return;
+            case "pick":
+                Named(words[1]).GetComponent<Dropdown>().value = (int)Number(words[2]);
+                break;
             case "prefs":
                 foreach (var p in PlayerPrefs.values) Console.WriteLine(p.Key + " = " + p.Value);
                 return;
@@ -111,6 +114,8 @@ public static class Host
         var image = go.GetComponent<Image>();
         Console.WriteLine(name + ": " + (go.activeInHierarchy ? "active" : "inactive")
             + (text != null ? " text \"" + text.text + "\"" : "")
-            + (image != null && image.sprite ? " sprite " + image.sprite.name : ""));
+            + (image != null && image.sprite ? " sprite " + image.sprite.name : "")
+            + " position " + go.transform.position + " rotation " + go.transform.localEulerAngles
+            + string.Concat(go.GetComponents<MonoBehaviour>().Where(b => !b.enabled).Select(b => " off " + b.GetType().Name)));
     }
 }

@@ -132,7 +132,12 @@ public static class Scenes
         {
             var level = Make("Level" + l, levels, false);
             for (int t = 1; t <= 2; t++)
-                Make("ParkingPath", Make("Task" + l + "." + t, level, false, "Task")).AddComponent<Collider>();
+            {
+                // The arrow stands at the origin; the tasks ahead of it, one to each side.
+                var task = Make("Task" + l + "." + t, level, false, "Task");
+                task.transform.position = new Vector3(t == 1 ? 20 : -20, 0, 50 * t);
+                Make("ParkingPath", task).AddComponent<Collider>();
+            }
         }
 
         var views = new[] { Make("View2").transform, Make("View3").transform, Make("View1").transform };

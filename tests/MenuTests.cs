@@ -109,7 +109,7 @@ public class MenuTests : GameTest
         Run("LevelSelection OnBack", "CarSelection OnBack");
         Assert.Contains("screen Main_Menu", Hits());
 
-        Named("Dropdown").GetComponent<UnityEngine.UI.Dropdown>().value = (int)GameAnalytics_Events.LevelEnded;
+        Run("pick Dropdown " + (int)GameAnalytics_Events.LevelEnded);
         Run("EventGenerator SelectedCurrentValue");
         Assert.Contains(Hits(), h => h.Contains("LevelEnded"));
     }
