@@ -54,7 +54,7 @@ public class GamePlay : MonoBehaviour {
                 lifeCounter = GetComponent<UIManager>().lives.Length;
 
                 GetSelectedLevel();
-                GetSelectedVehicle();
+                GetSelectedVehicleCareer();
             }
 
 
@@ -203,8 +203,8 @@ public class GamePlay : MonoBehaviour {
     }
 
     /// <summary>
-    /// Career version keyed on CarID. Every branch targets vehicles[CarID - 1] but activates
-    /// vehicles[CarID], so for CarID 6 the activation index is 6.
+    /// Career version keyed on CarID, which runs from 1 to 6 and maps to vehicles and
+    /// VehiclesMainCamera indexes 0 to 5.
     /// </summary>
     void GetSelectedVehicleCareer()
     {
@@ -215,6 +215,7 @@ public class GamePlay : MonoBehaviour {
             Debug.Log("car 1 is selected");
 
             GameObject.Find("_Manager").GetComponentInParent<UIManager>().VehiclesMainCamera[0].SetActive(true);
+            vehicles[PlayerPrefs.GetInt("CarID") - 1].gameObject.SetActive(true);
             vehicleCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<VehicleCamera>();
             vehicleCamera.target = vehicles[PlayerPrefs.GetInt("CarID") - 1];
             vehicleCamera.cameraSwitchView[1] = GameObject.Find("View3").transform;
@@ -232,7 +233,7 @@ public class GamePlay : MonoBehaviour {
             Debug.Log("car 2 is selected");
 
             GameObject.Find("_Manager").GetComponentInParent<UIManager>().VehiclesMainCamera[1].SetActive(true);
-            vehicles[PlayerPrefs.GetInt("CarID")].gameObject.SetActive(true);
+            vehicles[PlayerPrefs.GetInt("CarID") - 1].gameObject.SetActive(true);
             vehicleCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<VehicleCamera>();
             vehicleCamera.target = vehicles[PlayerPrefs.GetInt("CarID") - 1];
             vehicleCamera.cameraSwitchView[1] = GameObject.Find("View3").transform;
@@ -248,7 +249,7 @@ public class GamePlay : MonoBehaviour {
         {
             Debug.Log("car 3 is selected");
             GameObject.Find("_Manager").GetComponentInParent<UIManager>().VehiclesMainCamera[2].SetActive(true);
-            vehicles[PlayerPrefs.GetInt("CarID")].gameObject.SetActive(true);
+            vehicles[PlayerPrefs.GetInt("CarID") - 1].gameObject.SetActive(true);
             vehicleCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<VehicleCamera>();
             vehicleCamera.target = vehicles[PlayerPrefs.GetInt("CarID") - 1];
             vehicleCamera.cameraSwitchView[1] = GameObject.Find("View3").transform;
@@ -264,7 +265,7 @@ public class GamePlay : MonoBehaviour {
         {
             Debug.Log("car 4 is selected");
             GameObject.Find("_Manager").GetComponentInParent<UIManager>().VehiclesMainCamera[3].SetActive(true);
-            vehicles[PlayerPrefs.GetInt("CarID")].gameObject.SetActive(true);
+            vehicles[PlayerPrefs.GetInt("CarID") - 1].gameObject.SetActive(true);
             vehicleCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<VehicleCamera>();
             vehicleCamera.target = vehicles[PlayerPrefs.GetInt("CarID") - 1];
             vehicleCamera.cameraSwitchView[1] = GameObject.Find("View3").transform;
@@ -281,7 +282,7 @@ public class GamePlay : MonoBehaviour {
             Debug.Log("car 5 is selected");
 
             GameObject.Find("_Manager").GetComponentInParent<UIManager>().VehiclesMainCamera[4].SetActive(true);
-            vehicles[PlayerPrefs.GetInt("CarID")].gameObject.SetActive(true);
+            vehicles[PlayerPrefs.GetInt("CarID") - 1].gameObject.SetActive(true);
             vehicleCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<VehicleCamera>();
             vehicleCamera.target = vehicles[PlayerPrefs.GetInt("CarID") - 1];
             vehicleCamera.cameraSwitchView[1] = GameObject.Find("View3").transform;
@@ -299,7 +300,7 @@ public class GamePlay : MonoBehaviour {
             Debug.Log("car 6 is selected");
 
             GameObject.Find("_Manager").GetComponentInParent<UIManager>().VehiclesMainCamera[5].SetActive(true);
-            vehicles[PlayerPrefs.GetInt("CarID")].gameObject.SetActive(true);
+            vehicles[PlayerPrefs.GetInt("CarID") - 1].gameObject.SetActive(true);
             vehicleCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<VehicleCamera>();
             vehicleCamera.target = vehicles[PlayerPrefs.GetInt("CarID") - 1];
             vehicleCamera.cameraSwitchView[1] = GameObject.Find("View3").transform;

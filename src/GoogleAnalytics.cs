@@ -35,11 +35,8 @@ public class GoogleAnalytics : MonoBehaviour
                     DontDestroyOnLoad(go);
 
                     // Create a new instance of your manager as a component of
-                    // the game object you just created
+                    // the game object you just created. Its Awake runs the instantiate method.
                     _instance = go.AddComponent<GoogleAnalytics>();
-
-                    // Run the instantiate method on your manager instance
-                    _instance.Instantiate();
                 }
             }
 
@@ -89,8 +86,12 @@ public class GoogleAnalytics : MonoBehaviour
 
     void Instantiate()
     {
-        // Fails when GAv3_Prefab is unset, which is the case for an instance created by the
-        // instance getter.
+        // An instance created by the instance getter has no GAv3_Prefab, so it starts no session
+        // and its calls are dropped.
+        if (GAv3_Prefab == null)
+        {
+            return;
+        }
         GameObject GAv3Object = Object.Instantiate(GAv3_Prefab) as GameObject;
         m_googleAnalytics = GAv3Object.GetComponent<GoogleAnalyticsV3>();
         m_googleAnalytics.StartSession();
@@ -101,17 +102,20 @@ public class GoogleAnalytics : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-       
-
-
+        // OnLevelWasLoaded is not called for the scene this object starts in.
+        OnLevelWasLoaded(SceneManager.GetActiveScene().buildIndex);
     }
 
     void OnLevelWasLoaded(int level)
     {
         Debug.Log("New Scene Is loaded:" + level +" Scene name:" + SceneManager.GetActiveScene().name);
 
-       // Scene_Views is indexed by build index and needs one entry per scene in the build.
-       SendlogForView(Scene_Views[level]);
+       // Scene_Views is indexed by build index and needs one entry per scene in the build. An
+       // instance without a session has none.
+       if (m_googleAnalytics)
+       {
+           SendlogForView(Scene_Views[level]);
+       }
     }
 
     public void SendEvent(GameAnalytics_Events events)

@@ -29,11 +29,6 @@ public class OnDragSwipe : MonoBehaviour {
 				if(touch.position.y >Screen.height/3	)
 				{
 					rotationX += touch.deltaPosition.x * XrotationSpeed;
-
-					if(touch.phase == TouchPhase.Ended)
-					{
-						StartCoroutine(CamMove(cam));
-					}
 				}
 			
 
@@ -44,6 +39,11 @@ public class OnDragSwipe : MonoBehaviour {
 
 				cam.transform.localEulerAngles = new Vector3 (-rotationY,rotationX , 0);
 
+			}
+
+			if(touch.phase == TouchPhase.Ended)
+			{
+				StartCoroutine(CamMove(cam));
 			}
 
 

@@ -55,7 +55,7 @@ public class VehicleCollision : MonoBehaviour {
 			}
 
 
-			if (collider.gameObject.tag == "signal" && collider.gameObject.tag == "signal2") {
+			if (collider.gameObject.tag == "signal" || collider.gameObject.tag == "signal2") {
 				Debug.Log ("Red Signal");
 				
 				collider.gameObject.SetActive (true);

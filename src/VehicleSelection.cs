@@ -23,7 +23,7 @@ public class VehicleSelection : MonoBehaviour
 	void Start () 
 	{
         index = 0;
-		carBody.GetComponent<Texture>();
+		carBody.GetComponent<Renderer>();
         audiosource = Camera.main.gameObject.transform.GetComponent<AudioSource>();
         strengthImage[index].SetActive(true);
         

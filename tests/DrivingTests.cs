@@ -152,6 +152,7 @@ public class DrivingTests : GameTest
         Assert.Equal(18, Named("LookCamera").transform.localEulerAngles.y, 3);
         Run("mouse up 200 500", "wait 1");
         Assert.Equal(18, Named("LookCamera").transform.localEulerAngles.y, 3);
+        Assert.Equal(0, Named("SwipeCamera").transform.localEulerAngles.y, 3);
     }
 
     [Fact]

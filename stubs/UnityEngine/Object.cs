@@ -111,6 +111,8 @@ namespace UnityEngine
 
         public T GetComponent<T>()
         {
+            if (!typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsInterface)
+                throw new ArgumentException("GetComponent asks for " + typeof(T).Name + ", which is not a component");
             return components.OfType<T>().FirstOrDefault();
         }
 
