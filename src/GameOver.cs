@@ -85,8 +85,8 @@ public class GameOver : MonoBehaviour {
 
             levelCompleteDialogue.SetActive(true);
             audioSource.PlayOneShot(levelComplete);
-            // Level 10 is treated as the last level, so Next is hidden there.
-            if (PlayerPrefs.GetInt("LevelID") == 10)
+            // Next is hidden on the last level.
+            if (PlayerPrefs.GetInt("LevelID") == GameConfigurations.TotalLevels)
             {
                 NextButton.SetActive(false);
             }

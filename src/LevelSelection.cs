@@ -27,7 +27,7 @@ public class LevelSelection : MonoBehaviour
         // mode.
         if(PlayerPrefs.GetInt("UnlockedLevel") == 0)
         {
-            PlayerPrefs.SetInt("UnlockedLevel",1);
+            PlayerPrefs.SetInt("UnlockedLevel",GameConfigurations.UnlockedLevelsAtStart);
           
             PlayerPrefs.SetInt("FreeMode",0);
              
@@ -58,7 +58,7 @@ public class LevelSelection : MonoBehaviour
 
             // Puts buttons 1 to 10, except the chosen one, back to "_1" so only one looks
             // selected.
-            for (var i = 1; i <= 10; i++)
+            for (var i = 1; i <= GameConfigurations.TotalLevels; i++)
             {
                 if (i == int.Parse(button.name))
                     continue;

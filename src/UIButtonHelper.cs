@@ -73,7 +73,7 @@ public class UIButtonHelper : MonoBehaviour {
         
         // Wraps from level 10 back to 1 on GameManager.instance, not the LevelID pref used by
         // GamePlay.
-        if (GameManager.instance.LevelNumber == 10)
+        if (GameManager.instance.LevelNumber == GameConfigurations.TotalLevels)
         {
             GameManager.instance.LevelNumber = 1;
         }
