@@ -23,13 +23,10 @@ public class TimeCounter : MonoBehaviour {
         {
             SetLevelTime(PlayerPrefs.GetInt("LevelID"));
         }
-        string whole_text = null;
-		string[] words = null;
 		char[] splitter = {':'}; // this is your delimiter character
-		whole_text = timeText.text;
 		// The text must have a ':' with numbers on both sides, otherwise words[1] or int.Parse
 		// throws.
-		words = whole_text.Split(splitter); // this will store words separated by ':' character
+		string[] words = timeText.text.Split(splitter); // this will store words separated by ':' character
 		minutesString = words[0];
 		secondsString = words[1];
     }
