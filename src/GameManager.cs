@@ -45,11 +45,11 @@ public class GameManager:MonoBehaviour
 	             _instance = FindObjectOfType(typeof(GameManager)) as GameManager;
 	             if(_instance == null)
 	             {
-	                   GameObject c = new GameObject("_gamemanager");
+	                   GameObject go = new GameObject("_gamemanager");
 	                   // Only an object created here is kept across scene loads; an instance found
 	                   // in the scene is not marked here.
-	                   DontDestroyOnLoad(c);
-	                   _instance =  c.AddComponent<GameManager>();
+	                   DontDestroyOnLoad(go);
+	                   _instance =  go.AddComponent<GameManager>();
 	             }
 	        }
 	    

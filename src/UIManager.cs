@@ -636,8 +636,8 @@ public class UIManager : MonoBehaviour {
 	/// <summary>
 	/// The argument is an index into the lives array and must be in range.
 	/// </summary>
-	public void updateLives(int lives){
-		this.lives[lives].SetActive(false);
+	public void updateLives(int lifeIndex){
+		lives[lifeIndex].SetActive(false);
 	}
 	void showBackViewMirror(bool enable){
 	}
